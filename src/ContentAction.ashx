@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ContentAction.ashx.cs" Class="JotCMS.ContentAction" %>
