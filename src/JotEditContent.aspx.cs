@@ -32,8 +32,7 @@ namespace JotCMS
                 }
 
                 // Hide the publish link if there is no draft.
-                bool publishedDraft = theItem.IsDraftPublished;
-                PublishLI.Visible = !publishedDraft;
+                PublishLI.Visible = !theItem.IsDraftPublished;
             }
         }
     }
