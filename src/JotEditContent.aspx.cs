@@ -14,7 +14,7 @@ namespace JotCMS
         {
             if (Request.QueryString.Count > 0 && Request.QueryString["c"] != null)
             {
-                this.ContentName.Value = Request.QueryString["c"].ToString();
+                this.ContentName.Value = Request.QueryString["c"];
 
                 Jot theJot = new Jot();
                 theJot.CurrentJotMode = Jot.JotMode.Edit;
